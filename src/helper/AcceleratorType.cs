@@ -1,0 +1,10 @@
+namespace AcceleratorOutlookBot.Helper
+{
+    public enum AcceleratorType
+    {
+        Current,
+        Plus,
+        Lite,
+        Sage300
+    }
+}

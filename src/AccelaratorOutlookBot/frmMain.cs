@@ -559,7 +559,7 @@ namespace AcceleratorOutlookBot
                     if (MessageBox.Show(Properties.strings.ReEnableBodyMsg, Properties.strings.ReEnableTitleMsg, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         //Re-enable the addin
-                        btnRepair.PerformClick();
+                        btnRepair_Click(null, null);
                     }
                     else
                     {

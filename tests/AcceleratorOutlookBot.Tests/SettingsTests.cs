@@ -1,0 +1,56 @@
+using System;
+using System.Windows.Forms;
+using AcceleratorOutlookBot.Helper;
+using RepairRegistry;
+using Xunit;
+
+namespace AcceleratorOutlookBot.Tests
+{
+    public class SettingsTests : BotTest
+    {
+        [Fact]
+        public void RunBotOnStartup_WritesThenDeletesTheRunValue()
+        {
+            ShowBot();
+            var autoStart = Find<CheckBox>("chkAutoStart");
+
+            autoStart.Checked = true;
+            Assert.Equal(bool.TrueString, AppSettings.AutoStart);
+            autoStart.Checked = false;
+
+            Assert.Equal(bool.FalseString, AppSettings.AutoStart);
+        }
+
+        [Fact]
+        public void AutoFix_StoresTheSetting()
+        {
+            ShowBot();
+            var autoFix = Find<CheckBox>("chkAutoFix");
+
+            autoFix.Checked = false;
+            Assert.False(AppSettings.IsAutoFixEnable);
+            autoFix.Checked = true;
+
+            Assert.True(AppSettings.IsAutoFixEnable);
+        }
+
+        [Fact]
+        public void DiagnosticsLastRun_IsKeptPerEdition()
+        {
+            var lastRun = new DateTime(2026, 3, 4, 5, 6, 0);
+            try
+            {
+                AppConstants.AccType = AcceleratorType.Plus;
+                AppSettings.DiagnosticsLastRun = lastRun.ToString();
+                Assert.Equal("Diagnostics last run: " + lastRun.ToString("dd MMM yyyy hh:mm"), AppSettings.DiagnosticsLastRun);
+
+                AppConstants.AccType = AcceleratorType.Current;
+                Assert.NotEqual("Diagnostics last run: " + lastRun.ToString("dd MMM yyyy hh:mm"), AppSettings.DiagnosticsLastRun);
+            }
+            finally
+            {
+                AppConstants.AccType = AcceleratorType.Current;
+            }
+        }
+    }
+}

@@ -22,6 +22,8 @@ namespace AcceleratorOutlookBot.Tests
             Assert.Equal("CRM Together Support Bot", Bot.Text);
             Assert.Equal("App Version: " + typeof(frmMain).Assembly.GetName().Version, Find<Label>("lblVersion").Text);
             Assert.Equal(new[] { "Accelerator Pro", "Accelerator Lite" }, Find<ComboBox>("cboInstalledVersions").Items.Cast<AddInTypeWithLogFolder>().Select(a => a.Type));
+            // The bot lives outside the add-in's folder, so it records itself to run at startup.
+            Assert.Equal(bool.TrueString, AppSettings.AutoStart);
             using (var hidden = new frmMain(new[] { AppConstants.StartMinimized }))
             {
                 Assert.False(hidden.Visible);

@@ -64,6 +64,7 @@ namespace AcceleratorOutlookBot
                 lblVersion.Text = string.Format(Properties.strings.Version, AppConstants.CurrentVersion);
 
                 chkAutoStart.Checked = AppSettings.AutoStart == bool.TrueString ? true : false;
+                chkAutoFix.Checked = AppSettings.IsAutoFixEnable;
 
                 RefreshAddinStatus();
 

@@ -22,7 +22,7 @@ namespace AcceleratorOutlookBot.Tests
         }
 
         [Fact]
-        public void AutoFix_StoresTheSetting()
+        public void AutoFix_StoresTheSettingAndShowsItAtStart()
         {
             ShowBot();
             var autoFix = Find<CheckBox>("chkAutoFix");
@@ -30,8 +30,15 @@ namespace AcceleratorOutlookBot.Tests
             autoFix.Checked = false;
             Assert.False(AppSettings.IsAutoFixEnable);
             autoFix.Checked = true;
-
             Assert.True(AppSettings.IsAutoFixEnable);
+
+            foreach (var stored in new[] { true, false })
+            {
+                AppSettings.IsAutoFixEnable = stored;
+                Bot.Dispose();
+                ShowBot();
+                Assert.Equal(stored, Find<CheckBox>("chkAutoFix").Checked);
+            }
         }
 
         [Fact]

@@ -478,7 +478,7 @@ namespace AcceleratorOutlookBot
                 //Create shortcut for the root folder.  The path will need to saved, because the bot could be installed via Admin which will results in different path.
                 if (chkAutoStart.Checked)
                 {
-                    AppSettings.AutoStart = $"{InstalledFolder}\\AcceleratorOutlookBot.exe";   
+                    AppSettings.AutoStart = $"{(string.IsNullOrEmpty(InstalledFolder) ? Utils.GetCurrentFolder() : InstalledFolder)}\\AcceleratorOutlookBot.exe";   
                 }
                 else
                 {

@@ -36,7 +36,7 @@ namespace RepairRegistry
 
         public static void SetRegistryValue(DiRegistries registry, string subKey, string valueName, string value)
         {
-            using (var key = Registry.CurrentUser.CreateSubKey(subKey))
+            using (var key = Registry.CurrentUser.CreateSubKey(subKey.Replace(@"\\", @"\")))
             {
                 key.SetValue(valueName, value);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AcceleratorOutlookBot.Helper;
+using Microsoft.Win32;
 using RepairRegistry;
 using Xunit;
 
@@ -11,11 +12,17 @@ namespace AcceleratorOutlookBot.Tests
         [Fact]
         public void RunBotOnStartup_WritesThenDeletesTheRunValue()
         {
+            // Only Lite is installed, so Pro's folder is empty: the bot's own folder is recorded.
+            InstallAddin(AppConstants.ZalnoFenOutlookAppContainerLite, "1.4.0.2", 3);
             ShowBot();
             var autoStart = Find<CheckBox>("chkAutoStart");
 
             autoStart.Checked = true;
             Assert.Equal(bool.TrueString, AppSettings.AutoStart);
+            using (var run = Registry.CurrentUser.OpenSubKey(AppConstants.SOFTWAREMicrosoftWindowsCurrentVersionRun))
+            {
+                Assert.Equal(Utils.GetCurrentFolder() + @"\AcceleratorOutlookBot.exe", run.GetValue(AppConstants.AutoStart));
+            }
             autoStart.Checked = false;
 
             Assert.Equal(bool.FalseString, AppSettings.AutoStart);

@@ -50,7 +50,7 @@ namespace AcceleratorOutlookBot
             btnClose.Text = Properties.strings.Close;
             toolStripMenuItemQuit.Text = Properties.strings.Quit;
 
-            if (args.Length > 0 && args[0] == "/StartMinimized")
+            if (args.Length > 0 && args[0] == AppConstants.StartMinimized)
             {
                 ShowBot(false);
             }
@@ -438,11 +438,11 @@ namespace AcceleratorOutlookBot
                     if (Utils.IsRunAsAdmin)
                     {
                         Utils.OpenKeyAndSetValue(Registry.LocalMachine, AppConstants.SOFTWAREWOW6432NodeMicrosoftOffice + AppConstants.OutlookAddins, true, "Warmup", "1", RegistryValueKind.DWord);
-                        Utils.OpenKeyAndSetValue(Registry.LocalMachine, AppConstants.SOFTWAREWOW6432NodeMicrosoftOffice + AppConstants.OutlookAddins, true, "LoadBehavior", "3", RegistryValueKind.DWord);
+                        Utils.OpenKeyAndSetValue(Registry.LocalMachine, AppConstants.SOFTWAREWOW6432NodeMicrosoftOffice + AppConstants.OutlookAddins, true, AppConstants.LoadBehavior, "3", RegistryValueKind.DWord);
                         txtLogs.Text += "LocalMachine Warmup and LoadBehavior" + Environment.NewLine;
                     }
                     Utils.OpenKeyAndSetValue(Registry.CurrentUser, AppConstants.SoftwareMicrosoftOffice + AppConstants.OutlookAddins, true, "Warmup", "1", RegistryValueKind.DWord);
-                    Utils.OpenKeyAndSetValue(Registry.CurrentUser, AppConstants.SoftwareMicrosoftOffice + AppConstants.OutlookAddins, true, "LoadBehavior", "3", RegistryValueKind.DWord);
+                    Utils.OpenKeyAndSetValue(Registry.CurrentUser, AppConstants.SoftwareMicrosoftOffice + AppConstants.OutlookAddins, true, AppConstants.LoadBehavior, "3", RegistryValueKind.DWord);
                     txtLogs.Text += "CurrentUser Warmup and LoadBehavior" + Environment.NewLine;
                     #endregion
                 }
